@@ -1,0 +1,10 @@
+/// <summary>
+/// Free makes ZombieSpawner spawn nothing.
+/// </summary>
+public enum Difficulty
+{
+    Easy,
+    Medium,
+    Hard,
+    Free
+}
