@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.Advertisements;
 using UnityEngine.SocialPlatforms;
 using UnityEngine.UI;
 using Random = UnityEngine.Random;

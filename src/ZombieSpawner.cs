@@ -29,6 +29,7 @@ public class ZombieSpawner : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        GameResult.score = 0;
         // The first zombie appears 2 s after start. Each spawn then schedules the next one.
         Invoke("Spawn", 2);
     }
@@ -95,6 +96,7 @@ public class ZombieSpawner : MonoBehaviour
             var zombie = zombies[0];
             zombies.RemoveAt(0);
             Remove(zombie);
+            GameResult.score++;
         }
     }
 

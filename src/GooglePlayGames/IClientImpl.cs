@@ -3,7 +3,6 @@ using UnityEngine.SocialPlatforms;
 using GooglePlayGames.BasicApi;
 using GooglePlayGames.BasicApi.Multiplayer;
 using GooglePlayGames.BasicApi.Events;
-using GooglePlayGames.OurUtils;
 using GooglePlayGames.Native;
 using GooglePlayGames.Native.PInvoke;
 
