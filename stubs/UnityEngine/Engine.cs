@@ -98,8 +98,10 @@ namespace UnityEngine
         public void Rotate(float xAngle, float yAngle, float zAngle)
         {
             var e = rotation.eulerAngles;
-            rotation.eulerAngles = new Vector3((e.x + xAngle) % 360, (e.y + yAngle) % 360, ((e.z + zAngle) % 360 + 360) % 360);
+            rotation.eulerAngles = new Vector3(Wrap(e.x + xAngle), Wrap(e.y + yAngle), Wrap(e.z + zAngle));
         }
+
+        static float Wrap(float degrees) => (degrees % 360 + 360) % 360;
     }
 
     public class WaitForSeconds
