@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -48,11 +50,7 @@ public static class AchievementManager
     /// </summary>
     public static void ResetAll()
     {
-        foreach (string theme in System.Enum.GetNames(typeof(MapTheme)))
-        {
-            PlayerPrefs.DeleteKey(theme + "_Unlocked");
-        }
-        foreach (string theme in System.Enum.GetNames(typeof(HouseTheme)))
+        foreach (string theme in Enum.GetNames(typeof(MapTheme)).Concat(Enum.GetNames(typeof(HouseTheme))))
         {
             PlayerPrefs.DeleteKey(theme + "_Unlocked");
         }
