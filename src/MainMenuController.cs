@@ -14,7 +14,7 @@ public class MainMenuController : MonoBehaviour
         // Keeps the device awake while the menu is open and in later scenes, since the setting is
         // never reset here.
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
-        FindObjectOfType<AudioManager>().Play("MainMenu");
+        AudioManager.instance.Play("MainMenu");
     }
 
     public void Play()
