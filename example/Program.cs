@@ -113,7 +113,7 @@ void Frame()
         foreach (Zombie zombie in Object.FindObjectsOfType<Zombie>())
         {
             Animator animator = zombie.GetComponent<Animator>();
-            if (animator.enabled && animator.GetInteger("state") == 1)
+            if (animator.enabled && animator.GetInteger("state") == (int) ZombieState.Punching)
             {
                 zombie.SendMessage("Punch");
             }

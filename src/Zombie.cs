@@ -67,7 +67,7 @@ public class Zombie : MonoBehaviour
     private void TransitionToPunchState()
     {
         state = ZombieState.Punching;
-        animator.SetInteger(ANIMATION_STATE_PARAMETER, 1);
+        animator.SetInteger(ANIMATION_STATE_PARAMETER, (int) ZombieState.Punching);
     }
 
 
